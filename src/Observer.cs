@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using System.IO;
+
+/// <summary>
+/// Builds one command panel at a time under content; every argument widget goes under curParent,
+/// the latest panel.
+/// </summary>
+public class Observer : MonoBehaviour
+{
+    public GameObject commandsDropdown;
+    public GameObject curParent;
+    public GameObject panelPrefab;
+    public GameObject content;
+    public GameObject selectorPrefab;
+    public GameObject inputFieldPrefab;
+    void Start()
+    {
+        // Subscribe before the panel exists: the dropdown listener invokes onCommandPicked
+        // directly, and invoking it with no subscriber throws.
+        DropdownLogic.onCommandPicked += Decide;
+        CreateNewPanel();
+    }
+
+    /// <summary>
+    /// The argument is the picked dropdown index in McCommands.Commands order. Only index 4 adds
+    /// fields; any other pick does nothing.
+    /// </summary>
+    public void Decide(int a)
+    {
+        switch (a)
+        {
+            case 4:
+                List<Type> p = new List<Type>
+                {
+                    Type.target,
+                    Type.item,
+                    Type.count
+                };
+                CreateOptions(p);
+                break;
+        }
+    }
+
+    void CreateOptions(List<Type> items)
+    {
+        for (int i = 0; i < items.Count; i++)
+        {
+            switch (items[i])
+            {
+                case Type.target:
+                    GameObject t = Instantiate(selectorPrefab, curParent.transform);
+                    // Placed 50 units to the right of the point held in ArgumentNList.x and
+                    // ArgumentNList.y.
+                    t.GetComponent<RectTransform>().position = new Vector2(ArgumentNList.x + 50, ArgumentNList.y);
+                    t.GetComponent<ArgumentNList>().CreateArgumentNList(SelectorType.player);
+                    break;
+                case Type.item:
+                    GameObject t1 = Instantiate(selectorPrefab, curParent.transform);
+                    t1.GetComponent<RectTransform>().position = new Vector2(ArgumentNList.x + 50, ArgumentNList.y);
+                    t1.GetComponent<ArgumentNList>().CreateArgumentNList(SelectorType.item);
+                    break;
+                case Type.count:
+                    GameObject calledInputField = Instantiate(inputFieldPrefab, curParent.transform);
+                    break;
+                case Type.vector:
+                    GameObject t2 = Instantiate(commandsDropdown, curParent.transform);
+                    t2.GetComponent<DropdownLogic>().CreateDropDownList(McCommands.Count);
+                    break;
+                case Type.block:
+                    GameObject t3 = Instantiate(commandsDropdown, curParent.transform);
+                    t3.GetComponent<DropdownLogic>().CreateDropDownList(McCommands.Count);
+                    break;
+                case Type.fillOptions:
+                    GameObject t4 = Instantiate(commandsDropdown, curParent.transform);
+                    t4.GetComponent<DropdownLogic>().CreateDropDownList(McCommands.Count);
+                    break;
+            }
+        }
+    }
+
+    void CreateNewPanel()
+    {
+        GameObject panel = Instantiate(panelPrefab, content.transform);//Создаем панель для будущей комманды
+        curParent = panel;
+        GameObject temp = Instantiate(commandsDropdown, curParent.transform);
+        // Option order here fixes the indices Decide switches on.
+        temp.GetComponent<Dropdown>().AddOptions(McCommands.Commands); //заполняем список комманд
+        temp.GetComponent<Dropdown>().onValueChanged.AddListener(delegate
+        {
+            // Reads value at call time, so the newly selected index is sent.
+            DropdownLogic.onCommandPicked(temp.GetComponent<Dropdown>().value);
+        });
+    }
+
+    public void SaveCurrentCommand()
+    {
+        for (int i = 0; i < curParent.transform.childCount; i++)
+        {
+            
+        }
+        //Записываем результат в лог
+        string folderPath = "D:\\Temp\\";
+        if (!Directory.Exists(folderPath))
+        {
+            Directory.CreateDirectory(folderPath);
+        }
+        
+        // The name comes from seconds since startup, so two saves at the same instant give the
+        // same path, and the second is skipped below.
+        string fileNameForContents = Time.realtimeSinceStartup.ToString() + "podarok" + ".mcfunction";
+        string pathToSaveContents = folderPath + fileNameForContents;
+        string fileName = Time.realtimeSinceStartup.ToString() + "podarok" + ".mcfunction";
+
+        if (File.Exists(pathToSaveContents))
+        {
+            Debug.Log(pathToSaveContents + " already exists.");
+            return;
+        }
+        
+        // The file did not exist a moment ago, so append mode still starts it empty.
+        StreamWriter fordWriter = new StreamWriter(pathToSaveContents, true);
+        fordWriter.WriteLine("Test");
+        fordWriter.Close();
+        
+        Debug.Log(File.ReadAllText(pathToSaveContents));
+    }
+
+}
