@@ -96,9 +96,14 @@ public class Observer : MonoBehaviour
 
     public void SaveCurrentCommand()
     {
+        // Each child's text, a dropdown's picked option or a field's text, makes the command.
+        string command = "";
         for (int i = 0; i < curParent.transform.childCount; i++)
         {
-            
+            GameObject child = curParent.transform.GetChild(i).gameObject;
+            Dropdown dropdown = child.GetComponent<Dropdown>();
+            string text = dropdown != null ? dropdown.options[dropdown.value].text : child.GetComponent<InputField>().text;
+            command += i > 0 ? " " + text : text;
         }
         //Записываем результат в лог
         string folderPath = "D:\\Temp\\";
@@ -121,7 +126,7 @@ public class Observer : MonoBehaviour
         
         // The file did not exist a moment ago, so append mode still starts it empty.
         StreamWriter fordWriter = new StreamWriter(pathToSaveContents, true);
-        fordWriter.WriteLine("Test");
+        fordWriter.WriteLine(command);
         fordWriter.Close();
         
         Debug.Log(File.ReadAllText(pathToSaveContents));

@@ -1,0 +1,5 @@
+public enum SelectorType
+{
+    player,
+    item
+}
