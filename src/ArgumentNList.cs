@@ -27,7 +27,8 @@ public class ArgumentNList : MonoBehaviour
                 break;
         }
         GetComponent<Dropdown>().AddOptions(options);
-        x = GetComponent<RectTransform>().position.x;
-        y = GetComponent<RectTransform>().position.y;
+        Vector2 position = GetComponent<RectTransform>().position;
+        x = position.x;
+        y = position.y;
     }
 }
