@@ -106,7 +106,7 @@ public class Observer : MonoBehaviour
             command += i > 0 ? " " + text : text;
         }
         //Записываем результат в лог
-        string folderPath = "D:\\Temp\\";
+        string folderPath = Path.Combine(Application.persistentDataPath, "Temp");
         if (!Directory.Exists(folderPath))
         {
             Directory.CreateDirectory(folderPath);
@@ -115,7 +115,7 @@ public class Observer : MonoBehaviour
         // The name comes from seconds since startup, so two saves at the same instant give the
         // same path, and the second is skipped below.
         string fileNameForContents = Time.realtimeSinceStartup.ToString() + "podarok" + ".mcfunction";
-        string pathToSaveContents = folderPath + fileNameForContents;
+        string pathToSaveContents = Path.Combine(folderPath, fileNameForContents);
         string fileName = Time.realtimeSinceStartup.ToString() + "podarok" + ".mcfunction";
 
         if (File.Exists(pathToSaveContents))

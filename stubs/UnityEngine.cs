@@ -239,6 +239,12 @@ namespace UnityEngine
         }
     }
 
+    public static class Application
+    {
+        // A folder kept between runs; here the current folder.
+        public static string persistentDataPath => Environment.CurrentDirectory;
+    }
+
     public static class Time
     {
         static readonly Stopwatch clock = Stopwatch.StartNew();

@@ -77,12 +77,14 @@ public class SceneTests
         Program.Enter(At("Selector", 0) + " 3");
         Program.Enter(At("Selector", 1) + " 1");
         Program.Enter(At("Count") + " 5");
-        string[] before = Directory.GetFiles(".", "*.mcfunction");
+        string data = UnityEngine.Application.persistentDataPath;
+        string[] before = Directory.GetFiles(data, "*.mcfunction", SearchOption.AllDirectories);
         Program.Enter(At("Save"));
-        string saved = Directory.GetFiles(".", "*.mcfunction").Except(before).Single();
+        string saved = Directory.GetFiles(data, "*.mcfunction", SearchOption.AllDirectories).Except(before).Single();
         string command = File.ReadAllText(saved);
         File.Delete(saved);
         Assert.Equal("give @s diamond 5" + Environment.NewLine, command);
+        Assert.Equal(Path.Combine(data, "Temp"), Path.GetDirectoryName(saved));
     }
 
     [Fact]
