@@ -30,16 +30,14 @@ public class Parser : MonoBehaviour
     {
         // Destroy is deferred to frame end, so old changers still exist this frame.
         ClearContent();   //Очищаем старые объекты
-        string hexString = inputField.text; //Принимаем строку из поля ввода
+        string command = inputField.text; //Принимаем строку из поля ввода
         char[] split = ", =+-{}[]()\'\\\".:;".ToCharArray();   //Разделители
         // Example: "tp 10,5" gives "tp", " ", "10", ",", "5". Delimiters are kept as their own
         // entries and digit runs are split from text.
-        inputs = SplitString(hexString, split, true, false); //Создаем массив, левых строчек, путем разделения строки разделителями
-        string result = "";
+        inputs = SplitString(command, split, true, false); //Создаем массив, левых строчек, путем разделения строки разделителями
         for (int i = 0; i < inputs.Count; i++)   //Собираем массив строчек в оригинальном порядке и выводим в лог для дебага
         {
             Debug.LogWarning(inputs[i]);
-            result += inputs[i];
         }
 
         for (int i = 0; i < inputs.Count; i++)   //Проходим по каждой левой строке, для поиска в ней чисел
@@ -58,7 +56,7 @@ public class Parser : MonoBehaviour
             {
                 for (int j = 0; j < temp.Count; j++)  //Добавляем в лист элементы ++j - порядковый номер, i - индекс строки, temp[j] - строка с числом
                 {
-                    var GO = (GameObject)Instantiate(changerPrefab, content);  //Создаем по чейнджсу на каждое число
+                    var GO = Instantiate(changerPrefab, content);  //Создаем по чейнджсу на каждое число
                     // Passes the number text, its entry index i and its position j within that
                     // entry.
                     GO.GetComponent<ChangerScript>().InitText(temp[j], i, j);  //Прячем в чейнджс результат
@@ -97,9 +95,9 @@ public class Parser : MonoBehaviour
         {
             myString.Append(stringToSplit[start]);
 
-            foreach (char iteratorString in delimiters)
+            foreach (char delimiter in delimiters)
             {
-                if (stringToSplit[start] == iteratorString)
+                if (stringToSplit[start] == delimiter)
                 {
                     // The delimiter was appended above; take it back off before flushing the
                     // pending text.
@@ -144,10 +142,10 @@ public class Parser : MonoBehaviour
         {
             // Searches the whole scene, not only content. Every changer steps once per line, so
             // line n follows n calls.
-            ChangerScript[] r = FindObjectsOfType<ChangerScript>(); //Делаем копию
-            for (int i = 0; i < r.Length; i++)
+            ChangerScript[] changers = FindObjectsOfType<ChangerScript>(); //Делаем копию
+            for (int i = 0; i < changers.Length; i++)
             {
-                r[i].CopyWithUp();
+                changers[i].CopyWithUp();
             }
             string temp = "";
             for (int i = 0; i < inputs.Count; i++)   //Собираем массив строчек в оригинальном порядке и выводим в лог для дебага
@@ -167,11 +165,9 @@ public class Parser : MonoBehaviour
     /// </summary>
     private void Adder(string myString)
     {
-        string l = "0123456789";
-        char[] digits = l.ToCharArray();
         StringBuilder tempString = new StringBuilder();
         int i = -1;
-        bool flag = char.IsDigit(myString[0]) ? false : true;
+        bool flag = !char.IsDigit(myString[0]);
         while (++i < myString.Length)
         {
             if (flag)
