@@ -27,18 +27,18 @@ public class Observer : MonoBehaviour
     /// The argument is the picked dropdown index in McCommands.Commands order. Only index 4 adds
     /// fields; any other pick does nothing.
     /// </summary>
-    public void Decide(int a)
+    public void Decide(int index)
     {
-        switch (a)
+        switch (index)
         {
             case 4:
-                List<Type> p = new List<Type>
+                List<Type> arguments = new List<Type>
                 {
                     Type.target,
                     Type.item,
                     Type.count
                 };
-                CreateOptions(p);
+                CreateOptions(arguments);
                 break;
         }
     }
@@ -50,31 +50,31 @@ public class Observer : MonoBehaviour
             switch (items[i])
             {
                 case Type.target:
-                    GameObject t = Instantiate(selectorPrefab, curParent.transform);
+                    GameObject target = Instantiate(selectorPrefab, curParent.transform);
                     // Placed 50 units to the right of the point held in ArgumentNList.x and
                     // ArgumentNList.y.
-                    t.GetComponent<RectTransform>().position = new Vector2(ArgumentNList.x + 50, ArgumentNList.y);
-                    t.GetComponent<ArgumentNList>().CreateArgumentNList(SelectorType.player);
+                    target.GetComponent<RectTransform>().position = new Vector2(ArgumentNList.x + 50, ArgumentNList.y);
+                    target.GetComponent<ArgumentNList>().CreateArgumentNList(SelectorType.player);
                     break;
                 case Type.item:
-                    GameObject t1 = Instantiate(selectorPrefab, curParent.transform);
-                    t1.GetComponent<RectTransform>().position = new Vector2(ArgumentNList.x + 50, ArgumentNList.y);
-                    t1.GetComponent<ArgumentNList>().CreateArgumentNList(SelectorType.item);
+                    GameObject item = Instantiate(selectorPrefab, curParent.transform);
+                    item.GetComponent<RectTransform>().position = new Vector2(ArgumentNList.x + 50, ArgumentNList.y);
+                    item.GetComponent<ArgumentNList>().CreateArgumentNList(SelectorType.item);
                     break;
                 case Type.count:
-                    GameObject calledInputField = Instantiate(inputFieldPrefab, curParent.transform);
+                    Instantiate(inputFieldPrefab, curParent.transform);
                     break;
                 case Type.vector:
-                    GameObject t2 = Instantiate(commandsDropdown, curParent.transform);
-                    t2.GetComponent<DropdownLogic>().CreateDropDownList(McCommands.Count);
+                    GameObject vector = Instantiate(commandsDropdown, curParent.transform);
+                    vector.GetComponent<DropdownLogic>().CreateDropDownList(McCommands.Count);
                     break;
                 case Type.block:
-                    GameObject t3 = Instantiate(commandsDropdown, curParent.transform);
-                    t3.GetComponent<DropdownLogic>().CreateDropDownList(McCommands.Count);
+                    GameObject block = Instantiate(commandsDropdown, curParent.transform);
+                    block.GetComponent<DropdownLogic>().CreateDropDownList(McCommands.Count);
                     break;
                 case Type.fillOptions:
-                    GameObject t4 = Instantiate(commandsDropdown, curParent.transform);
-                    t4.GetComponent<DropdownLogic>().CreateDropDownList(McCommands.Count);
+                    GameObject fillOptions = Instantiate(commandsDropdown, curParent.transform);
+                    fillOptions.GetComponent<DropdownLogic>().CreateDropDownList(McCommands.Count);
                     break;
             }
         }
@@ -116,7 +116,6 @@ public class Observer : MonoBehaviour
         // same path, and the second is skipped below.
         string fileNameForContents = Time.realtimeSinceStartup.ToString() + "podarok" + ".mcfunction";
         string pathToSaveContents = Path.Combine(folderPath, fileNameForContents);
-        string fileName = Time.realtimeSinceStartup.ToString() + "podarok" + ".mcfunction";
 
         if (File.Exists(pathToSaveContents))
         {
@@ -125,9 +124,9 @@ public class Observer : MonoBehaviour
         }
         
         // The file did not exist a moment ago, so append mode still starts it empty.
-        StreamWriter fordWriter = new StreamWriter(pathToSaveContents, true);
-        fordWriter.WriteLine(command);
-        fordWriter.Close();
+        StreamWriter writer = new StreamWriter(pathToSaveContents, true);
+        writer.WriteLine(command);
+        writer.Close();
         
         Debug.Log(File.ReadAllText(pathToSaveContents));
     }
