@@ -13,7 +13,7 @@ public class Small : MonoBehaviour
         Target t = new Target
         {
             a = SelectorVarible.e,
-            b = new System.Collections.Generic.List<SelectorArguments>
+            b = new List<SelectorArguments>
             {
                 new SelectorArguments
                 {
@@ -23,9 +23,9 @@ public class Small : MonoBehaviour
                 }
             }
         };
-        var json = UnityEngine.JsonUtility.ToJson(t);
+        var json = JsonUtility.ToJson(t);
         Debug.LogWarning(json);
-        var tar = UnityEngine.JsonUtility.FromJson<Target>(json);
+        var tar = JsonUtility.FromJson<Target>(json);
         Debug.LogWarning(tar.b[0].valueName);
         Debug.LogWarning(Type.clone);
     }
