@@ -7,7 +7,4 @@ using UnityEngine.Events;
 /// Concrete subclass so the generic UnityEvent can be serialized for the Inspector.
 /// </summary>
 [System.Serializable]
-/// <summary>
-/// Event for Color Change
-/// </summary>
 public class ColorChangedEvent : UnityEvent<Color> { }
